@@ -1,0 +1,29 @@
+using Serializador.Bases;
+
+namespace LeitorTintometrico.Tintas
+{
+    /// <summary>
+    /// One SherwinWilliams row, holding a single colorant for one can size.
+    /// </summary>
+    internal class SherwinWilliams_SERIAL_CSV : ArquivoCSVSerializavel
+    {
+        /// <summary>
+        /// Each column name is quoted, and the header differs from Maxvinil's only by the MSG_AVISO
+        /// column.
+        /// </summary>
+        public const string MY_HEADER = "\"COLECAO\";\"COD_COR\";\"NOME_COR\";\"MSG_AVISO\";\"PRODUTO\";\"BASE\";\"EMBALAGEM\";\"CAPACIDADE\";\"CORANTE\";\"ONCAS\";\"MLS\"";
+        public string COLECAO { get; set; }
+        public string COD_COR { get; set; }
+        public string NOME_COR { get; set; }
+        public string MSG_AVISO { get; set; }
+        public string PRODUTO { get; set; }
+        public string BASE { get; set; }
+        public string EMBALAGEM { get; set; }
+        public int? CAPACIDADE { get; set; }
+        public string CORANTE { get; set; }
+        public string ONCAS { get; set; }
+        public decimal? MLS { get; set; }
+        public override string ToString() => NOME_COR;
+
+    }
+}
