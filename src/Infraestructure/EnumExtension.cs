@@ -76,7 +76,7 @@ namespace LeitorTintometrico.Infraestructure
         /// Only Display ShortName or the member name is compared here; Description and XmlEnum
         /// labels are ignored.
         /// </summary>
-        public static T GetEnumByShortName<T>(string shortName)
+        public static T GetEnumByShortName<T>(this string shortName)
         {
             var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
 
@@ -132,7 +132,7 @@ namespace LeitorTintometrico.Infraestructure
             var attrib = GetAttribute<DisplayAttribute>(value);
 
             // Order is zero when there is no Display attribute or it sets no Order.
-            return attrib?.Order ?? default;
+            return attrib?.GetOrder() ?? default;
         }
 
         public static string GetDisplayShortName(this Enum value)

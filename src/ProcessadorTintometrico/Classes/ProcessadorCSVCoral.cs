@@ -1,6 +1,6 @@
 using Auxiliar;
 using LeitorTintometrico.Infraestructure;
-using LeitorTintometrico.Infraestructure.Enums;
+using static LeitorTintometrico.Infraestructure.Enums;
 using LeitorTintometrico.Tintas;
 using LeitorTintometrico.Tintometrias.Classes;
 using LeitorTintometrico.Tintometrias.Interfaces;

@@ -8,7 +8,7 @@ using LeitorTintometrico.Tintometrias.Classes;
 using System.Linq;
 using LeitorTintometrico.Tintometrias.Interfaces;
 using LeitorTintometrico.Infraestructure;
-using LeitorTintometrico.Infraestructure.Enums;
+using static LeitorTintometrico.Infraestructure.Enums;
 
 namespace LeitorTintometrico.ProcessadorTintometrico.Classes
 {

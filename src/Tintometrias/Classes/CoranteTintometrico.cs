@@ -1,5 +1,5 @@
 using LeitorTintometrico.Infraestructure;
-using LeitorTintometrico.Infraestructure.Enums;
+using static LeitorTintometrico.Infraestructure.Enums;
 using LeitorTintometrico.Tintometrias.Interfaces;
 using System;
 

@@ -1,4 +1,4 @@
-using LeitorTintometrico.Infraestructure.Enums;
+using static LeitorTintometrico.Infraestructure.Enums;
 using LeitorTintometrico.Tintometrias.Interfaces;
 using System.Collections.Generic;
 
