@@ -52,12 +52,13 @@ namespace Serializador
                 for (int i = 0; i < campos.Length && i < propriedades.Length; i++)
                 {
                     var tipo = propriedades[i].PropertyType;
-                    // A blank number is left at its default; text is kept exactly as read.
+                    // A blank number is left at its default, others are read with '.' as the decimal
+                    // point whatever the culture; text is kept exactly as read.
                     if (tipo == typeof(string))
                         propriedades[i].SetValue(item, campos[i]);
                     else if (!string.IsNullOrWhiteSpace(campos[i]))
                         propriedades[i].SetValue(item, Convert.ChangeType(campos[i],
-                            Nullable.GetUnderlyingType(tipo) ?? tipo, CultureInfo.CurrentCulture));
+                            Nullable.GetUnderlyingType(tipo) ?? tipo, CultureInfo.InvariantCulture));
                 }
                 retorno.Add(item);
             }

@@ -1,6 +1,7 @@
 using LeitorTintometrico;
 using LeitorTintometrico.Tintometrias.Interfaces;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -78,6 +79,11 @@ namespace LeitorTintometrico.Tests
             Assert.Equal(CorantesMaxvinil.WH, wh.Corante);
             Assert.Null(wh.Galao);
             Assert.Null(wh.Lata);
+
+            var litros = Ler(Linhas("\n", CABECALHO_MAXVINIL,
+                "\"C\";\"MX1\";\"Azul\";\"Fosco\";\"A\";\"GALÃO 3,6 LITROS\";3600;\"BL\";\"5Y\";6",
+                "\"C\";\"MX1\";\"Azul\";\"Fosco\";\"A\";\"0,9 LITRO\";900;\"BL\";\"1Y2\";1.5"))[0].ListaCorantes.Single();
+            Assert.Equal((900m, 3600m), (litros.Quarto.Capacidade, litros.Galao.Capacidade));
         }
 
         [Fact]
@@ -97,7 +103,7 @@ namespace LeitorTintometrico.Tests
             Assert.Equal("SW6001", semNome.NomeCor);
             Assert.Equal("ACAO", semNome.Colecao);
             Assert.Equal("SW LATEX – BASE DEEP", semNome.NomeBase);
-            Assert.Equal(("Aviso quarto", "Aviso galao", null), (semNome.AnotacoesQuarto, semNome.AnotacoesGalao, semNome.AnotacoesLata));
+            Assert.Equal(("Aviso quarto", "Aviso galao", "Mexer"), (semNome.AnotacoesQuarto, semNome.AnotacoesGalao, semNome.AnotacoesLata));
 
             var red = semNome.ListaCorantes.First();
             Assert.Equal(CorantesSherwinWilliams.Red, red.Corante);
@@ -177,6 +183,24 @@ namespace LeitorTintometrico.Tests
 
             Assert.Equal(Ler(ArquivoCoral(true)).Select(Resumo), semCabecalho);
             Assert.Equal(2, semCabecalho.Count());
+        }
+
+        [Fact]
+        public void DecimaisComPonto_SobCulturaPtBr()
+        {
+            var cultura = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+            try
+            {
+                Coral_ComCabecalho();
+                Lukscolor_FaixasDeEmbalagemEPalavraBase();
+                Colorbraz_CorantesPorDigitoENomeBase();
+                Maxvinil_UmaFormulaPorCorColecaoProdutoEBase();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = cultura;
+            }
         }
 
         [Fact]

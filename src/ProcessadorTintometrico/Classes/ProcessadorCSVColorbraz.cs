@@ -7,6 +7,7 @@ using LeitorTintometrico.Tintometrias.Interfaces;
 using Serializador;
 using Serializador.Interfaces;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace LeitorTintometrico.ProcessadorTintometrico.Classes
@@ -95,19 +96,19 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
                                                 NomeOriginalCoranteSerializado = nomeCorante,
                                                 Quarto = (pre != null) ? new EmbalagemCorante
                                                 {
-                                                    Mililitro = decimal.Parse(pre.Corantes[nomeCorante]) * PULSO,
+                                                    Mililitro = decimal.Parse(pre.Corantes[nomeCorante], CultureInfo.InvariantCulture) * PULSO,
                                                     Capacidade = pre.embalagem.Value,
                                                     Oncas = null
                                                 } : null,
                                                 Galao = (medio != null) ? new EmbalagemCorante
                                                 {
-                                                    Mililitro = decimal.Parse(medio.Corantes[nomeCorante]) * PULSO,
+                                                    Mililitro = decimal.Parse(medio.Corantes[nomeCorante], CultureInfo.InvariantCulture) * PULSO,
                                                     Capacidade = medio.embalagem.Value,
                                                     Oncas = null
                                                 } : null,
                                                 Lata = (grande != null) ? new EmbalagemCorante
                                                 {
-                                                    Mililitro = decimal.Parse(grande.Corantes[nomeCorante]) * PULSO,
+                                                    Mililitro = decimal.Parse(grande.Corantes[nomeCorante], CultureInfo.InvariantCulture) * PULSO,
                                                     Capacidade = grande.embalagem.Value,
                                                     Oncas = null
                                                 } : null

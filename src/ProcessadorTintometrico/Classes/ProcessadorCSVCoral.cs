@@ -10,6 +10,7 @@ using Serializador.Base;
 using Serializador.Interfaces;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace LeitorTintometrico.ProcessadorTintometrico.Classes
@@ -80,19 +81,19 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
                                 NomeOriginalCoranteSerializado = corante,
                                 Quarto = quarto == null ? null : new EmbalagemCorante
                                 {
-                                    Mililitro = decimal.Parse(quarto.Corantes[corante]) * PULSO,
+                                    Mililitro = decimal.Parse(quarto.Corantes[corante], CultureInfo.InvariantCulture) * PULSO,
                                     Capacidade = quarto.Can,
                                     Oncas = null
                                 },
                                 Galao = galao == null ? null : new EmbalagemCorante
                                 {
-                                    Mililitro = decimal.Parse(galao.Corantes[corante]) * PULSO,
+                                    Mililitro = decimal.Parse(galao.Corantes[corante], CultureInfo.InvariantCulture) * PULSO,
                                     Capacidade = galao.Can,
                                     Oncas = null
                                 },
                                 Lata = lata == null ? null : new EmbalagemCorante
                                 {
-                                    Mililitro = decimal.Parse(lata.Corantes[corante]) * PULSO,
+                                    Mililitro = decimal.Parse(lata.Corantes[corante], CultureInfo.InvariantCulture) * PULSO,
                                     Capacidade = lata.Can,
                                     Oncas = null
                                 },

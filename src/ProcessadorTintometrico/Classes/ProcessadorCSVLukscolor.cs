@@ -4,6 +4,7 @@ using Serializador.Interfaces;
 using LeitorTintometrico.Tintas;
 using LeitorTintometrico.ProcessadorTintometrico.Interfaces;
 using System.Collections.Generic;
+using System.Globalization;
 using LeitorTintometrico.Tintometrias.Classes;
 using System.Linq;
 using LeitorTintometrico.Tintometrias.Interfaces;
@@ -81,19 +82,19 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
                                                                                      NomeOriginalCoranteSerializado = key,
                                                                                      Quarto = quarto != null ? new EmbalagemCorante
                                                                                      {
-                                                                                         Mililitro = decimal.Parse(quarto.Corantes[key]) * PULSO,
+                                                                                         Mililitro = decimal.Parse(quarto.Corantes[key], CultureInfo.InvariantCulture) * PULSO,
                                                                                          Capacidade = quarto.embalagem.Value,
                                                                                          Oncas = null
                                                                                      } : null,
                                                                                      Galao = galao != null ? new EmbalagemCorante
                                                                                      {
-                                                                                         Mililitro = decimal.Parse(galao.Corantes[key]) * PULSO,
+                                                                                         Mililitro = decimal.Parse(galao.Corantes[key], CultureInfo.InvariantCulture) * PULSO,
                                                                                          Capacidade = galao.embalagem.Value,
                                                                                          Oncas = null
                                                                                      } : null,
                                                                                      Lata = lata != null ? new EmbalagemCorante
                                                                                      {
-                                                                                         Mililitro = decimal.Parse(lata.Corantes[key]) * PULSO,
+                                                                                         Mililitro = decimal.Parse(lata.Corantes[key], CultureInfo.InvariantCulture) * PULSO,
                                                                                          Capacidade = lata.embalagem.Value,
                                                                                          Oncas = null
                                                                                      } : null

@@ -58,15 +58,13 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
 
                             agrupamentoQuinarioPorCorante.ForEach(corante =>
                             {
-                                // A substring test, so any label containing LITRO counts as a
-                                // quart, for example a label reading 3,6 LITROS; only the first
-                                // match per package is kept.
-                                Maxvinil_SERIAL_CSV embalagemQuarto = corante.ToList().Where(x => x.EMBALAGEM.Replace("\"","").Contains("LITRO")).FirstOrDefault();
+                                // A label containing LITRO counts as a quart only up to the
+                                // quart capacity limit, so a label reading 3,6 LITROS is not a
+                                // quart; only the first match per package is kept.
+                                Maxvinil_SERIAL_CSV embalagemQuarto = corante.ToList().Where(x => x.EMBALAGEM.Replace("\"","").Contains("LITRO") && x.CAPACIDADE <= TintometriaComum.LIMITE_MAXIMO_QT).FirstOrDefault();
                                 // The accented GALÃO must appear exactly, so an unaccented GALAO
                                 // label matches nothing here and the gallon is left null.
                                 Maxvinil_SERIAL_CSV embalagemGalao = corante.ToList().Where(x => x.EMBALAGEM.Replace("\"", "").Contains("GALÃO")).FirstOrDefault();
-                                // A label containing both LITRO and LATA would fill both the quart
-                                // and the can from the same row.
                                 Maxvinil_SERIAL_CSV embalagemLata = corante.ToList().Where(x => x.EMBALAGEM.Replace("\"", "").Contains("LATA")).FirstOrDefault();
 
                                 listaCorantes.Add(new CoranteTintometrico()

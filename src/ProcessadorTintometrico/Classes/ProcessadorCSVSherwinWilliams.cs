@@ -83,12 +83,12 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
                                 SherwinWilliams_SERIAL_CSV embalagemGalao = corante.ToList().Where(x => EMBALAGEM_GALAO.Contains(x.EMBALAGEM.Replace("\"", ""))).FirstOrDefault();
                                 SherwinWilliams_SERIAL_CSV embalagemLata = corante.ToList().Where(x => EMBALAGEM_LATA.Contains(x.EMBALAGEM.Replace("\"", ""))).FirstOrDefault();
 
-                                // These are overwritten for every colourant, so the formula keeps
-                                // the warnings of the last colourant in the group; a package that
-                                // the last colourant lacks leaves its warning null.
-                                anotacoesQuarto = embalagemQuarto?.MSG_AVISO.Replace("\"", "");
-                                anotacoesGalao = embalagemGalao?.MSG_AVISO.Replace("\"", "");
-                                anotacoesLata = embalagemLata?.MSG_AVISO.Replace("\"", "");
+                                // These are overwritten for every colourant that has a row for
+                                // the package, so the formula keeps the last warning found for
+                                // each package.
+                                anotacoesQuarto = embalagemQuarto?.MSG_AVISO.Replace("\"", "") ?? anotacoesQuarto;
+                                anotacoesGalao = embalagemGalao?.MSG_AVISO.Replace("\"", "") ?? anotacoesGalao;
+                                anotacoesLata = embalagemLata?.MSG_AVISO.Replace("\"", "") ?? anotacoesLata;
 
                                 // The raw key, quotes included, is kept alongside the parsed enum
                                 // so the source text can still be traced.
