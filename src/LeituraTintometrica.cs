@@ -53,10 +53,10 @@ namespace LeitorTintometrico
             if (!dicProcessador.ContainsKey(header))
             {
                 // tenta ler o arquivo, caso seja o arquivo da CORAL, ou adiciona o 'cabeçalho' nele.
-                var qtCaracteres = header.Split(';').Count();
+                var qtCampos = header.Split(';').Count();
                 // A first line with 29 fields (28 separators) is taken as a headerless Coral data
                 // row; the Coral header is prepended so the CSV reader can map columns.
-                if (qtCaracteres == 29) // Coral não tem o cabeçalho
+                if (qtCampos == 29) // Coral não tem o cabeçalho
                 {
                     content = Coral_SERIAL_CSV.MY_HEADER + System.Environment.NewLine + content;
                     processadorTintometrico = new ProcessadorCSVCoral();

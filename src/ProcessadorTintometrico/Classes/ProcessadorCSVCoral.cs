@@ -43,23 +43,23 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
         {
             var retorno = Enumerable.Empty<ITintometria>().ToList();
 
-            var lista = serializaveis.Cast<Coral_SERIAL_CSV>()
+            var listaCores = serializaveis.Cast<Coral_SERIAL_CSV>()
                         .GroupBy(x => new { CodigoTinta = x.CodigoCor, x.NomeCor }).ToList();
 
-            lista.ForEach(cor =>
+            listaCores.ForEach(cor =>
             {
                 var listaBase = cor.GroupBy(x => x.Base).ToList();
                 listaBase.ForEach(@base =>
                 {
-                    var listaRegistros = @base.GroupBy(x => x.Product).ToList();
-                    listaRegistros.ForEach(produto =>
+                    var listaProdutos = @base.GroupBy(x => x.Product).ToList();
+                    listaProdutos.ForEach(produto =>
                     {
-                        var lst = produto.ToList();
+                        var embalagens = produto.ToList();
                         // If several rows fall in the same size band, only the first is used. For
                         // example, Can 900 is small, 3600 is medium and 18000 is large.
-                        var quarto = lst.FirstOrDefault(x => x.Can <= TintometriaComum.LIMITE_MAXIMO_QT);
-                        var galao = lst.FirstOrDefault(x => x.Can < TintometriaComum.LIMITE_MAXIMO_GL && x.Can > TintometriaComum.LIMITE_MAXIMO_QT);
-                        var lata = lst.FirstOrDefault(x => x.Can >= TintometriaComum.LIMITE_MAXIMO_GL);
+                        var quarto = embalagens.FirstOrDefault(x => x.Can <= TintometriaComum.LIMITE_MAXIMO_QT);
+                        var galao = embalagens.FirstOrDefault(x => x.Can < TintometriaComum.LIMITE_MAXIMO_GL && x.Can > TintometriaComum.LIMITE_MAXIMO_QT);
+                        var lata = embalagens.FirstOrDefault(x => x.Can >= TintometriaComum.LIMITE_MAXIMO_GL);
 
                         // Throws if a matched row has null Notes.
                         var anotacoesQuarto = quarto?.Notes.Trim();
@@ -70,7 +70,7 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
                         // missing from another size's row makes that size's lookup throw
                         // KeyNotFoundException.
                         var corantesSerializados =
-                            lst.FirstOrDefault().Corantes.Select(x => x.Key).ToList();
+                            embalagens.FirstOrDefault().Corantes.Select(x => x.Key).ToList();
 
                         IList<ICoranteTintometrico> corantes = new List<ICoranteTintometrico>();
                         foreach (var corante in corantesSerializados)
