@@ -72,7 +72,7 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
 
                                 todasSubColecoes.ForEach(subColecao =>
                                 {
-                                    List<Colorbraz_SERIAL_CSV> todosTamanhosEmbalagens = subColecao.AsEnumerable().ToList();
+                                    List<Colorbraz_SERIAL_CSV> todosTamanhosEmbalagens = subColecao.ToList();
                                     // Pack sizes are split into three bands by the two
                                     // TintometriaComum limits. A band with no row stays null, and
                                     // its can size is left empty in every colorant. If several

@@ -36,7 +36,7 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
 
         public IEnumerable<ITintometria> Processar(IEnumerable<ISerializavel> serializaveis)
         {
-            IList<ITintometria> retorno = new List<ITintometria>().ToList();
+            IList<ITintometria> retorno = new List<ITintometria>();
 
             // Rows are nested-grouped by colour, base, product code, product, collection and
             // sub-collection, so each distinct combination yields exactly one record. Groups keep
@@ -78,7 +78,7 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
                                                                                  {
                                                                                      // Each column header must match a short name of
                                                                                      // CorantesLukscolor.
-                                                                                     Corante = (CorantesLukscolor)EnumExtension.GetEnumByShortName<CorantesLukscolor>(key),
+                                                                                     Corante = EnumExtension.GetEnumByShortName<CorantesLukscolor>(key),
                                                                                      NomeOriginalCoranteSerializado = key,
                                                                                      Quarto = quarto != null ? new EmbalagemCorante
                                                                                      {

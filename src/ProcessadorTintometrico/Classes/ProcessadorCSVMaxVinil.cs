@@ -25,8 +25,7 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
         public IEnumerable<ISerializavel> Desserializar(string content)
         {
             var serializador = new SerializadorCSV<Maxvinil_SERIAL_CSV>();
-            IEnumerable<ISerializavel> retorno = serializador.Desserializar(content);
-            return retorno;
+            return serializador.Desserializar(content);
         }
 
         public IEnumerable<ITintometria> ProcessarEnumerable(IEnumerable<ISerializavel> serializaveis)
@@ -116,8 +115,7 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
 
         public IEnumerable<ITintometria> Processar(IEnumerable<ISerializavel> serializaveis)
         {
-            IList<ITintometria> retorno = ProcessarEnumerable(serializaveis).ToList();
-            return retorno;
+            return ProcessarEnumerable(serializaveis).ToList();
         }
     }
 }

@@ -35,8 +35,7 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
         public IEnumerable<ISerializavel> Desserializar(string content)
         {
             var serializador = new SerializadorCSV<SherwinWilliams_SERIAL_CSV>();
-            IEnumerable<ISerializavel> retorno = serializador.Desserializar(content);
-            return retorno;
+            return serializador.Desserializar(content);
         }
 
         public IEnumerable<ITintometria> ProcessarEnumerable(IEnumerable<ISerializavel> serializaveis)
@@ -146,8 +145,7 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
         public IEnumerable<ITintometria> Processar(IEnumerable<ISerializavel> serializaveis)
         {
             // Materialises the result so callers receive a list instead of a deferred sequence.
-            IList<ITintometria> retorno = ProcessarEnumerable(serializaveis).ToList();
-            return retorno;
+            return ProcessarEnumerable(serializaveis).ToList();
         }
     }
 }
