@@ -119,7 +119,7 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
                                     // Appending the brand guarantees a match when the product name
                                     // holds neither base word, so "PISO" yields "COLORBRAZ ".
                                     // Without a match the interpolation would give a lone space.
-                                    // The trailing space is what line 100 trims back off.
+                                    // The trailing space is trimmed back off below.
                                     string produtoBase = $"{(produto.Key + " " + MARCA_TINTA).Split(' ').Where(prod => PRODUTOS_BASE.Contains(prod)).FirstOrDefault()} ";
                                     // The detected base word is moved to the front and removed
                                     // from its old place. For example, "ULTRAMAIS ECOTEX" becomes

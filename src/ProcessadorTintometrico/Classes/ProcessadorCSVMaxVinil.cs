@@ -100,7 +100,7 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
                                 NomeCor = cor.Key.NomeCor.Replace("\"","").Trim().Replace("&", "E").ToUpper(),
                                 ListaCorantes = listaCorantes,
                                 Produto = produto.Key.Replace("\"", "").Replace("&", "E"),
-                                NomeBase = $"MAXVINIL ACRILICO {produto.Key} {'–'} BASE {_base.Key}".Replace("\"", "").Replace("&", "E").ToUpper(),
+                                NomeBase = $"MAXVINIL ACRILICO {produto.Key} {TintometriaComum.CARACTERE_SEPARADOR} BASE {_base.Key}".Replace("\"", "").Replace("&", "E").ToUpper(),
                                 Colecao = colecao.Key.Replace("\"","").ToUpper()
                             };
 

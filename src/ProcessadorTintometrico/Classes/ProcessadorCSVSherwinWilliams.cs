@@ -126,7 +126,7 @@ namespace LeitorTintometrico.ProcessadorTintometrico.Classes
                                 NomeCor = (String.IsNullOrWhiteSpace(nomeCor) ? codigoCor : nomeCor).RemoverAcentuacao().Trim().ToUpper().Replace("&", "E"),
                                 ListaCorantes = listaCorantes,
                                 Produto = produto.Key.Replace("\"", "").ToUpper().RemoverAcentuacao().Replace("&", "E"),
-                                NomeBase = $"{SHERWIN_WILLIAMS_ABREVIACAO}{produto.Key} {'–'} BASE {_base.Key}".Replace("\"", "").Trim().ToUpper().RemoverAcentuacao().Replace("&", "E"),
+                                NomeBase = $"{SHERWIN_WILLIAMS_ABREVIACAO}{produto.Key} {TintometriaComum.CARACTERE_SEPARADOR} BASE {_base.Key}".Replace("\"", "").Trim().ToUpper().RemoverAcentuacao().Replace("&", "E"),
                                 Colecao = colecao.Key.Replace("\"", "").ToUpper().RemoverAcentuacao().Replace("&", "E"),
                                 AnotacoesQuarto = anotacoesQuarto,
                                 AnotacoesGalao = anotacoesGalao,
